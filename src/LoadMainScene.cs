@@ -1,0 +1,16 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Loads the main scene asynchronously as soon as this object starts.
+/// </summary>
+public class LoadMainScene : MonoBehaviour
+{	
+	IEnumerator Start ()
+	{
+		
+		AsyncOperation async = Application.LoadLevelAsync("Main");
+		
+		yield return async;
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Loads the second level asynchronously at start.
+/// </summary>
+public class LoadNextFirstLevel : MonoBehaviour
+{	
+	IEnumerator Start ()
+	{
+		
+		AsyncOperation async = Application.LoadLevelAsync("SecondLevel");
+		
+		yield return async;
+	}
+}

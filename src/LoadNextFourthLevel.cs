@@ -1,0 +1,16 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Loads the fifth level asynchronously at start.
+/// </summary>
+public class LoadNextFourthLevel : MonoBehaviour
+{	
+	IEnumerator Start ()
+	{
+		
+		AsyncOperation async = Application.LoadLevelAsync("FifthLevel");
+		
+		yield return async;
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Loads the eighth level asynchronously at start.
+/// </summary>
+public class LoadNextSeventhLevel : MonoBehaviour
+{	
+	IEnumerator Start ()
+	{
+		
+		AsyncOperation async = Application.LoadLevelAsync("EightLevel");
+		
+		yield return async;
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Loads the seventh level asynchronously at start.
+/// </summary>
+public class LoadNextSixthLevel : MonoBehaviour
+{	
+	IEnumerator Start ()
+	{
+		
+		AsyncOperation async = Application.LoadLevelAsync("SeventhLevel");
+		
+		yield return async;
+	}
+}
