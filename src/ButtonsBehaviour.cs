@@ -47,9 +47,9 @@ public class ButtonsBehaviour : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// GetKey is true every frame the key is held, so one long press can step back several
-		// screens and finally quit from the main canvas.
-		if (Input.GetKey (KeyCode.Escape)) {
+		// GetKeyDown is true only on the frame the key goes down, so one press steps back one
+		// screen, and quits only from the main canvas.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			// Checked from the main canvas inward, so only the first enabled canvas found is
 			// handled.
 			if (MainCanvas.enabled == true) {

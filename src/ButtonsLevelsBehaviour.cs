@@ -47,6 +47,7 @@ public class ButtonsLevelsBehaviour : MonoBehaviour {
 		if (Advertisement.IsReady (null)) {
 			Advertisement.Show (null, null);
 		}
+		Time.timeScale = 1;
 		// Unlike the other loaders this one does not wait for the scene to finish streaming.
 		Application.LoadLevel (NextLevel);
 	}
