@@ -51,13 +51,13 @@ public class ExitColliderEightLev : MonoBehaviour {
 
 			// Parses the on-screen timer text; text that is not a number throws here, after the
 			// time scale is already 0.
-			float Lol = float.Parse (ActualTimerText.text);
+			float ResultOfPlayerPlayTime = float.Parse (ActualTimerText.text);
 
 			// Lower is better: only a strictly smaller time replaces the stored best.
-			if (Lol < PlayerPrefs.GetFloat (BestEightLevelTimeKey)) {
-				PlayerPrefs.SetFloat (BestEightLevelTimeKey, Lol);
+			if (ResultOfPlayerPlayTime < PlayerPrefs.GetFloat (BestEightLevelTimeKey)) {
+				PlayerPrefs.SetFloat (BestEightLevelTimeKey, ResultOfPlayerPlayTime);
 				PlayerPrefs.Save ();
-				BestTimeText.text = Lol.ToString () + " s";
+				BestTimeText.text = ResultOfPlayerPlayTime.ToString () + " s";
 			} else {
 				BestTimeText.text = PlayerPrefs.GetFloat(BestEightLevelTimeKey).ToString() + " s";
 			}

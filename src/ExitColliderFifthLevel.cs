@@ -51,13 +51,13 @@ public class ExitColliderFifthLevel : MonoBehaviour {
 
 			// The timer text has to stay a plain number, since it is parsed back to compare with
 			// the stored best.
-			float Lol = float.Parse (ActualTimerText.text);
+			float ResultOfPlayerPlayTime = float.Parse (ActualTimerText.text);
 
 			// Equal times keep the stored best and just display it.
-			if (Lol < PlayerPrefs.GetFloat (BestFifthLevelTimeKey)) {
-				PlayerPrefs.SetFloat (BestFifthLevelTimeKey, Lol);
+			if (ResultOfPlayerPlayTime < PlayerPrefs.GetFloat (BestFifthLevelTimeKey)) {
+				PlayerPrefs.SetFloat (BestFifthLevelTimeKey, ResultOfPlayerPlayTime);
 				PlayerPrefs.Save ();
-				BestTimeText.text = Lol.ToString () + " s";
+				BestTimeText.text = ResultOfPlayerPlayTime.ToString () + " s";
 			} else {
 				BestTimeText.text = PlayerPrefs.GetFloat(BestFifthLevelTimeKey).ToString() + " s";
 			}

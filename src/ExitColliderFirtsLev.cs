@@ -52,13 +52,13 @@ public class ExitColliderFirtsLev : MonoBehaviour {
 
 			// The displayed text is the source of the run time, so the recorded value has at most
 			// the precision shown on screen.
-			float Lol = float.Parse (ActualTimerText.text);
+			float ResultOfPlayerPlayTime = float.Parse (ActualTimerText.text);
 
 			// A faster run is saved and shown; otherwise the stored best is shown.
-			if (Lol < PlayerPrefs.GetFloat (BestFirstLevelTimeKey)) {
-				PlayerPrefs.SetFloat (BestFirstLevelTimeKey, Lol);
+			if (ResultOfPlayerPlayTime < PlayerPrefs.GetFloat (BestFirstLevelTimeKey)) {
+				PlayerPrefs.SetFloat (BestFirstLevelTimeKey, ResultOfPlayerPlayTime);
 				PlayerPrefs.Save ();
-				BestTimeText.text = Lol.ToString () + " s";
+				BestTimeText.text = ResultOfPlayerPlayTime.ToString () + " s";
 			} else {
 				BestTimeText.text = PlayerPrefs.GetFloat(BestFirstLevelTimeKey).ToString() + " s";
 			}

@@ -51,13 +51,13 @@ public class ExitColliderFourthLevel : MonoBehaviour {
 			// resets the time scale.
 			Time.timeScale = 0;
 
-			float Lol = float.Parse (ActualTimerText.text);
+			float ResultOfPlayerPlayTime = float.Parse (ActualTimerText.text);
 
 			// Strictly lower times replace the saved best.
-			if (Lol < PlayerPrefs.GetFloat (BestFourthLevelTimeKey)) {
-				PlayerPrefs.SetFloat (BestFourthLevelTimeKey, Lol);
+			if (ResultOfPlayerPlayTime < PlayerPrefs.GetFloat (BestFourthLevelTimeKey)) {
+				PlayerPrefs.SetFloat (BestFourthLevelTimeKey, ResultOfPlayerPlayTime);
 				PlayerPrefs.Save ();
-				BestTimeText.text = Lol.ToString () + " s";
+				BestTimeText.text = ResultOfPlayerPlayTime.ToString () + " s";
 			} else {
 				BestTimeText.text = PlayerPrefs.GetFloat(BestFourthLevelTimeKey).ToString() + " s";
 			}

@@ -49,13 +49,13 @@ public class ExitColliderNineLev : MonoBehaviour {
 			Time.timeScale = 0;
 
 			// Throws if the timer text is not a parseable float.
-			float Lol = float.Parse (ActualTimerText.text);
+			float ResultOfPlayerPlayTime = float.Parse (ActualTimerText.text);
 
 			// Saves and shows a new best only when strictly faster.
-			if (Lol < PlayerPrefs.GetFloat (BestNineLevelTimeKey)) {
-				PlayerPrefs.SetFloat (BestNineLevelTimeKey, Lol);
+			if (ResultOfPlayerPlayTime < PlayerPrefs.GetFloat (BestNineLevelTimeKey)) {
+				PlayerPrefs.SetFloat (BestNineLevelTimeKey, ResultOfPlayerPlayTime);
 				PlayerPrefs.Save ();
-				BestTimeText.text = Lol.ToString () + " s";
+				BestTimeText.text = ResultOfPlayerPlayTime.ToString () + " s";
 			} else {
 				BestTimeText.text = PlayerPrefs.GetFloat(BestNineLevelTimeKey).ToString() + " s";
 			}

@@ -50,13 +50,13 @@ public class ExitColliderSecondLev : MonoBehaviour {
 			Time.timeScale = 0;
 
 			// Run time comes back from the UI text, so that text must stay numeric.
-			float Lol = float.Parse (ActualTimerText.text);
+			float ResultOfPlayerPlayTime = float.Parse (ActualTimerText.text);
 
 			// A new record needs a strictly smaller time; ties keep the old best.
-			if (Lol < PlayerPrefs.GetFloat (BestSecondLevelTimeKey)) {
-				PlayerPrefs.SetFloat (BestSecondLevelTimeKey, Lol);
+			if (ResultOfPlayerPlayTime < PlayerPrefs.GetFloat (BestSecondLevelTimeKey)) {
+				PlayerPrefs.SetFloat (BestSecondLevelTimeKey, ResultOfPlayerPlayTime);
 				PlayerPrefs.Save ();
-				BestTimeText.text = Lol.ToString () + " s";
+				BestTimeText.text = ResultOfPlayerPlayTime.ToString () + " s";
 			} else {
 				BestTimeText.text = PlayerPrefs.GetFloat(BestSecondLevelTimeKey).ToString() + " s";
 			}
