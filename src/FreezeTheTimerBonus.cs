@@ -40,12 +40,12 @@ public class FreezeTheTimerBonus : MonoBehaviour
 	/// </summary>
 	float Pong(float LocY)
 	{
-		float Temp = LocY + Ping;
-		if (Temp > MaxHeight)
+		float NewLocY = LocY + Ping;
+		if (NewLocY > MaxHeight)
 			IsAtMax = true;
-		else if (Temp < MinHeight)
+		else if (NewLocY < MinHeight)
 			IsAtMax = false;
-		return IsAtMax ? LocY - Ping : Temp;
+		return IsAtMax ? LocY - Ping : NewLocY;
 	}
 
 	void OnTriggerEnter (Collider coll)

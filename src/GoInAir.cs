@@ -64,12 +64,12 @@ public class GoInAir : MonoBehaviour
 
 	float Pong(float LocY)
 	{
-		float Temp = LocY + Ping;
-		if (Temp > MaxHeight)
+		float NewLocY = LocY + Ping;
+		if (NewLocY > MaxHeight)
 			IsAtMax = true;
-		else if (Temp < MinHeight)
+		else if (NewLocY < MinHeight)
 			IsAtMax = false;
-		return IsAtMax ? LocY - Ping : Temp;
+		return IsAtMax ? LocY - Ping : NewLocY;
 	}
 
 	void OnTriggerEnter (Collider coll)
