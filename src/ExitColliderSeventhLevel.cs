@@ -39,7 +39,7 @@ public class ExitColliderSeventhLevel : MonoBehaviour
 		if(SeventhLevelLaunchesCount == 1) {
 			// Seeds the best time with a very large value, so any real finish time compares as
 			// smaller and gets stored.
-			PlayerPrefs.SetFloat (BestSeventhLevelTimeKey, 9.595959e+07f);
+			PlayerPrefs.SetFloat (BestSeventhLevelTimeKey, 95959592f);
 			PlayerPrefs.Save ();
 		}
 

@@ -38,7 +38,7 @@ public class ExitColliderSixthLevel : MonoBehaviour
 		
 		if(SixthLevelLaunchesCount == 1) {
 			// A very large seed value, so the first real finish always replaces it.
-			PlayerPrefs.SetFloat (BestSixthLevelTimeKey, 9.595959e+07f);
+			PlayerPrefs.SetFloat (BestSixthLevelTimeKey, 95959592f);
 			PlayerPrefs.Save ();
 		}
 

@@ -36,7 +36,7 @@ public class ExitColliderThirdLev : MonoBehaviour
 		PlayerPrefs.Save ();
 		
 		if(ThirdLevelLaunchesCount == 1) {
-			PlayerPrefs.SetFloat (BestThirdLevelTimeKey, 9.595959e+07f);
+			PlayerPrefs.SetFloat (BestThirdLevelTimeKey, 95959592f);
 			PlayerPrefs.Save ();
 		}
 
