@@ -8,9 +8,6 @@ public class LoadMainScene : MonoBehaviour
 {	
 	IEnumerator Start ()
 	{
-		
-		AsyncOperation async = Application.LoadLevelAsync("Main");
-		
-		yield return async;
+		yield return Application.LoadLevelAsync("Main");
 	}
 }

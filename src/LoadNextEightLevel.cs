@@ -8,9 +8,6 @@ public class LoadNextEightLevel : MonoBehaviour
 {	
 	IEnumerator Start ()
 	{
-		
-		AsyncOperation async = Application.LoadLevelAsync("NineLevel");
-		
-		yield return async;
+		yield return Application.LoadLevelAsync("NineLevel");
 	}
 }

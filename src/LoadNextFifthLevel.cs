@@ -8,9 +8,6 @@ public class LoadNextFifthLevel : MonoBehaviour
 {	
 	IEnumerator Start ()
 	{
-		
-		AsyncOperation async = Application.LoadLevelAsync("SixthLevel");
-		
-		yield return async;
+		yield return Application.LoadLevelAsync("SixthLevel");
 	}
 }

@@ -8,9 +8,6 @@ public class LoadNextFirstLevel : MonoBehaviour
 {	
 	IEnumerator Start ()
 	{
-		
-		AsyncOperation async = Application.LoadLevelAsync("SecondLevel");
-		
-		yield return async;
+		yield return Application.LoadLevelAsync("SecondLevel");
 	}
 }

@@ -8,9 +8,6 @@ public class LoadNextFourthLevel : MonoBehaviour
 {	
 	IEnumerator Start ()
 	{
-		
-		AsyncOperation async = Application.LoadLevelAsync("FifthLevel");
-		
-		yield return async;
+		yield return Application.LoadLevelAsync("FifthLevel");
 	}
 }

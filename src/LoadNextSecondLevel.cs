@@ -8,9 +8,6 @@ public class LoadNextSecondLevel : MonoBehaviour
 {	
 	IEnumerator Start ()
 	{
-		
-		AsyncOperation async = Application.LoadLevelAsync("ThirdLevel");
-		
-		yield return async;
+		yield return Application.LoadLevelAsync("ThirdLevel");
 	}
 }

@@ -8,9 +8,6 @@ public class LoadNextSeventhLevel : MonoBehaviour
 {	
 	IEnumerator Start ()
 	{
-		
-		AsyncOperation async = Application.LoadLevelAsync("EightLevel");
-		
-		yield return async;
+		yield return Application.LoadLevelAsync("EightLevel");
 	}
 }

@@ -8,9 +8,6 @@ public class LoadNextSixthLevel : MonoBehaviour
 {	
 	IEnumerator Start ()
 	{
-		
-		AsyncOperation async = Application.LoadLevelAsync("SeventhLevel");
-		
-		yield return async;
+		yield return Application.LoadLevelAsync("SeventhLevel");
 	}
 }

@@ -7,7 +7,6 @@ using System.Collections;
 public class LoadNextThirdLevel : MonoBehaviour
 {	
 	IEnumerator Start () {
-		AsyncOperation async = Application.LoadLevelAsync("FourthLevel");
-		yield return async;
+		yield return Application.LoadLevelAsync("FourthLevel");
 	}
 }
