@@ -15,7 +15,7 @@ public class ExitColliderFirtsLev : MonoBehaviour {
 
 	private int FirstLevelLaunchesCount;
 
-	private string HasCompletedFirtsLevel = "HasCompletedFirstLevel";
+	private string HasCompletedFirstLevel = "HasCompletedFirstLevel";
 	private string BestFirstLevelTimeKey = "BestFirstLevelTime";
 
 	/// <summary>
@@ -34,7 +34,7 @@ public class ExitColliderFirtsLev : MonoBehaviour {
 		}
 
 		// The returned value is discarded.
-		PlayerPrefs.GetString (HasCompletedFirtsLevel, "false");
+		PlayerPrefs.GetString (HasCompletedFirstLevel, "false");
 	}
 
 	void OnTriggerEnter (Collider coll) {
@@ -65,7 +65,7 @@ public class ExitColliderFirtsLev : MonoBehaviour {
 			Protagonist.GetComponent<WalkAndSwipe>().EnableTimer = false;
 			Protagonist.GetComponent<WalkAndSwipe>().Enabled = false;
 			Protagonist.GetComponent<WalkAndSwipe>().Force = 0f;
-			PlayerPrefs.SetString (HasCompletedFirtsLevel, "true");
+			PlayerPrefs.SetString (HasCompletedFirstLevel, "true");
 			PlayerPrefs.Save ();
 		}
 	}
